@@ -89,6 +89,9 @@ public	bool handler=true;
 		missionsuccess = false;
 		gamgui = true;
 		killed = 0;
+		// The count that the level's block in Update checks; 4 when "Levels" is not a level.
+		int level = PlayerPrefs.GetInt("Levels");
+		animal = level>=1 && level<=10 ? new int[] {2, 3, 4, 3, 3, 4, 5, 2, 3, 8}[level-1] : 4;
 		time = true;
 		dir = false;
 		loadlevel = Application.loadedLevel;

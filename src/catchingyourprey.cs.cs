@@ -110,12 +110,12 @@ public class catchingpray: MonoBehaviour {
 			{
 				myTransform.animation.Play("catchPrey");
 				birdcatch = true;
+				number = 2;
 			StartCoroutine(wait());
 			}
 		}
 		
-		// number is never set to 2 in the code shown, so this stage and the eaglebird flag it sets
-		// are reached only if number is changed elsewhere.
+		// Set at the catch: the eagle carries the prey to starttarget2 while the game-over timer runs.
 		if(number == 2)
 		{
 			//calcualtes the distance between Eagle and HideingPlace 2

@@ -45,10 +45,8 @@ public class duck_flyaway: MonoBehaviour {
 				
 				animation.Play("groundedDeath");
 				GameObject bloodObject =  (GameObject)Instantiate(blood ,player.transform.position, Quaternion.identity);
-			// killed is incremented twice in this block, so one duck kill adds 2.
 			GUI_Controller1.killed ++;
 			gameObject.AddComponent("Rigidbody");
-			GUI_Controller1.killed ++;
 			animstate = false;	
 		}
 				if(!death)

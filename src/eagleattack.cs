@@ -21,8 +21,8 @@ public class eagleattack : MonoBehaviour
 	private bool death;
 	public bool birdcatch;
 	/// <summary>
-	/// These flags are static, so every duck script reads them directly. They are never reset here,
-	/// so they carry over into a reloaded scene.
+	/// These flags are static, so every duck script reads them directly. Start resets them, as
+	/// they would otherwise carry over into a reloaded scene.
 	/// </summary>
 	public static bool eaglebird = false, eagledied;
 	private int rand;
@@ -57,6 +57,8 @@ public class eagleattack : MonoBehaviour
         animstate=true;
 		death = false;
 		transformname = transform.name; //Obtain Name of transform
+		eaglebird = false;
+		eagledied = false;
 		// This creates the key with 0 only when it is missing, so an existing value is kept.
 		if (!PlayerPrefs.HasKey("TagetEagle")) {
 			PlayerPrefs.SetInt("TagetEagle",0);
@@ -100,8 +102,9 @@ public class eagleattack : MonoBehaviour
 										if (birdcatch == false) {
 											myTransform.animation.Play ("catchPrey");
 											birdcatch = true;
-											// number is never set to 2 in this file, so phase 2
-											// depends on code outside this file.
+											// Phase 2 carries the prey off while the
+											// game-over timer runs.
+											number = 2;
 											StartCoroutine (wait ());
 										} 
 							}

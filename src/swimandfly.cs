@@ -133,9 +133,7 @@ public class swimandfly : MonoBehaviour
             //swiming 
             else
             {
-                // Swim mode uses target1 for step 1, but steps 2, 3 and 4 all use starttarget.
-                // Once starttarget is within 3 units, steps 2, 3 and 4 pass through in the same
-                // frame and end back at 1.
+                // Swim mode loops target1, target2, target3 and target4, then back to target1.
                 if (number == 1)
                 {
 
@@ -157,12 +155,12 @@ public class swimandfly : MonoBehaviour
 
                 if (number == 2)
                 {
-                    distance = (starttarget.position - transform.position).magnitude;
+                    distance = (target2.position - transform.position).magnitude;
                     if (distance >= 3.0f)
                     {
                         //Play swim animation
                         myTransform.GetComponent<Animation>().Play("swim");
-                        Vector3 direction = starttarget.position - transform.position;
+                        Vector3 direction = target2.position - transform.position;
                         transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(direction), rotationSpeed * Time.deltaTime);
                         transform.position += transform.forward * moveSpeed * Time.deltaTime;
                     }
@@ -174,12 +172,12 @@ public class swimandfly : MonoBehaviour
 
                 if (number == 3)
                 {
-                    distance = (starttarget.position - transform.position).magnitude;
+                    distance = (target3.position - transform.position).magnitude;
                     if (distance >= 3.0f)
                     {
                         //Play swim animation
                         myTransform.GetComponent<Animation>().Play("swim");
-                        Vector3 direction = starttarget.position - transform.position;
+                        Vector3 direction = target3.position - transform.position;
                         transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(direction), rotationSpeed * Time.deltaTime);
                         transform.position += transform.forward * moveSpeed * Time.deltaTime;
                     }
@@ -191,12 +189,12 @@ public class swimandfly : MonoBehaviour
                
                 if (number == 4)
                 {
-                    distance = (starttarget.position - transform.position).magnitude;
+                    distance = (target4.position - transform.position).magnitude;
                     if (distance >= 3.0f)
                     {
                         //Play swim animation
                         myTransform.GetComponent<Animation>().Play("swim");
-                        Vector3 direction = starttarget.position - transform.position;
+                        Vector3 direction = target4.position - transform.position;
                         transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(direction), rotationSpeed * Time.deltaTime);
                         transform.position += transform.forward * moveSpeed * Time.deltaTime;
                     }
