@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 public static class HeyzapAds
 {
-	public const int FLAG_NO_OPTIONS = 1 << 23;
+	public const int FLAG_NO_OPTIONS = 1;
 
 	/// <summary>What the game asked of Heyzap, in order.</summary>
 	public static readonly List<string> asked = new List<string>();
