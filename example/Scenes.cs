@@ -46,23 +46,32 @@ public static class Scenes
 		return script;
 	}
 
-	/// <summary>A bird that can be shot: its script, a 2-unit box collider and its animation.</summary>
+	/// <summary>A bird that can be shot: its body, its script and the script's ties to the scene.</summary>
 	public static T Bird<T>(string name, Vector3 position, GameObject camera, GameObject blood) where T : MonoBehaviour, new()
+	{
+		T bird = Body(name, position).AddComponent<T>();
+		Wire(bird, camera, blood);
+		return bird;
+	}
+
+	/// <summary>A bird's body: a 2-unit box collider and its animation.</summary>
+	public static GameObject Body(string name, Vector3 position)
 	{
 		GameObject body = new GameObject(name);
 		body.transform.position = position;
 		body.AddComponent<BoxCollider>().size = new Vector3(2, 2, 2);
 		body.AddComponent<Animation>();
-		T bird = body.AddComponent<T>();
-		Set(bird, "myTransform", body.transform);
-		Set(bird, "player", camera.transform);
-		Set(bird, "blood", blood);
-		return bird;
+		return body;
 	}
 
-	/// <summary>Sets a public field as the editor does.</summary>
-	public static void Set(object script, string field, object value)
+	/// <summary>Sets the bird script's myTransform, player and blood, those it has, as the editor does.</summary>
+	public static void Wire(MonoBehaviour bird, GameObject camera, GameObject blood)
 	{
-		script.GetType().GetField(field).SetValue(script, value);
+		foreach (FieldInfo field in bird.GetType().GetFields())
+		{
+			if (field.Name == "myTransform") field.SetValue(bird, bird.transform);
+			if (field.Name == "player") field.SetValue(bird, camera.transform);
+			if (field.Name == "blood") field.SetValue(bird, blood);
+		}
 	}
 }

@@ -18,7 +18,7 @@ public class BirdsTests
 		MonoBehaviour bird = null;
 		Game.Play((camera, blood) =>
 		{
-			GameObject body = Game.Body(name, new Vector3(0, 0, 30));
+			GameObject body = Scenes.Body(name, new Vector3(0, 0, 30));
 			bird = Game.Add(body, script, camera, blood, Far);
 		});
 		return bird;
@@ -77,7 +77,7 @@ public class BirdsTests
 	[Fact]
 	public void SwimAndFlySwimsItsFourPointLoop()
 	{
-		Game.Play((camera, blood) => Game.Add(Game.Body("DUCK", new Vector3(0, 0, 30)), typeof(swimandfly), camera, blood,
+		Game.Play((camera, blood) => Game.Add(Scenes.Body("DUCK", new Vector3(0, 0, 30)), typeof(swimandfly), camera, blood,
 			target => new Vector3(target == "target2" || target == "target3" ? 8 : 0, 0, target == "target3" || target == "target4" ? 38 : target.StartsWith("start") ? 80 : 30)));
 		swimandfly duck = Game.Find("DUCK").transform.GetComponent<swimandfly>();
 		Game.TapSky();
@@ -94,7 +94,7 @@ public class BirdsTests
 	[Fact]
 	public void TheDivingEagleEndsTheGameThreeSecondsAfterItReachesItsTarget()
 	{
-		Game.Play((camera, blood) => Game.Add(Game.Body("EAGLE", new Vector3(0, 5, 30)), typeof(attackScript), camera, blood, target => new Vector3(0, 5, 70)));
+		Game.Play((camera, blood) => Game.Add(Scenes.Body("EAGLE", new Vector3(0, 5, 30)), typeof(attackScript), camera, blood, target => new Vector3(0, 5, 70)));
 		GameObject eagle = Game.Find("EAGLE");
 		Game.TapSky();
 		Game.TapSky();
@@ -118,12 +118,12 @@ public class BirdsTests
 			GameObject[] prey = new GameObject[ducks];
 			for (int i = 0; i < ducks; i++)
 			{
-				prey[i] = Game.Body("DUCK " + i, new Vector3(6 * i - 6, 0, 40));
+				prey[i] = Scenes.Body("DUCK " + i, new Vector3(6 * i - 6, 0, 40));
 				Vector3 at = prey[i].transform.position;
 				Game.Add(prey[i], preyScript, camera, blood, target => target == "fdestination" ? new Vector3(-30, -10, 60) : at);
 				Game.Add(prey[i], typeof(duckswimming), camera, blood, target => at).enabled = false;
 			}
-			eagle = Game.Add(Game.Body("EAGLE", new Vector3(0, 6, 30)), eagleScript, camera, blood, target => new Vector3(30, 20, 60));
+			eagle = Game.Add(Scenes.Body("EAGLE", new Vector3(0, 6, 30)), eagleScript, camera, blood, target => new Vector3(30, 20, 60));
 			eagleScript.GetField("starttarget").SetValue(eagle, prey.Select(p => p.transform).ToArray());
 		});
 		Func<string, bool> flag = name => (bool)eagleScript.GetField(name).GetValue(null);

@@ -103,16 +103,14 @@ static class Game
 		return (T)script.GetType().GetField(field).GetValue(script);
 	}
 
-	/// <summary>Adds a script as the editor holds it: its body, the camera, the blood, and a waypoint for each empty target.</summary>
+	/// <summary>Adds a bird script as the example does, with a waypoint for each empty target.</summary>
 	public static MonoBehaviour Add(GameObject body, Type type, GameObject camera, GameObject blood, Func<string, Vector3> place)
 	{
 		MonoBehaviour script = (MonoBehaviour)body.AddComponent(type.Name);
+		Scenes.Wire(script, camera, blood);
 		foreach (var field in type.GetFields())
 		{
-			if (field.Name == "myTransform") field.SetValue(script, body.transform);
-			else if (field.Name == "player") field.SetValue(script, camera.transform);
-			else if (field.Name == "blood") field.SetValue(script, blood);
-			else if (field.FieldType == typeof(Transform) && field.GetValue(script) == null)
+			if (field.FieldType == typeof(Transform) && field.GetValue(script) == null)
 			{
 				GameObject waypoint = new GameObject(body.name + " " + field.Name);
 				waypoint.transform.position = place(field.Name);
@@ -120,15 +118,5 @@ static class Game
 			}
 		}
 		return script;
-	}
-
-	/// <summary>A bird body that can be shot: a 2-unit box collider and its animation.</summary>
-	public static GameObject Body(string name, Vector3 position)
-	{
-		GameObject body = new GameObject(name);
-		body.transform.position = position;
-		body.AddComponent<BoxCollider>().size = new Vector3(2, 2, 2);
-		body.AddComponent<Animation>();
-		return body;
 	}
 }
