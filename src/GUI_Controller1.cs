@@ -241,14 +241,14 @@ handler = true;
 			
 			if(killed == 4)
 			{
-				// With both pigeon flags false the loss is immediate. This level never sets time
-				// to false.
+				// With both pigeon flags false the loss is immediate.
 				if(!pigeonidlescript.idle1 && !pigeonidlescript.idle2)
 				{
 					gameover = true;
 				}
 				else
 				{
+					time=false;
 					StartCoroutine(waitcomplete());
 				}
 			}

@@ -119,6 +119,7 @@ public class ScreensTests
 	[InlineData(5, 3, "seagull hit", "won")]
 	[InlineData(6, 4, "", "lost")]
 	[InlineData(6, 4, "pigeon idle", "won")]
+	[InlineData(6, 4, "pigeon idle late", "won")]
 	[InlineData(7, 5, "", "won")]
 	[InlineData(8, 2, "", "won")]
 	[InlineData(9, 3, "", "on")]
@@ -129,16 +130,21 @@ public class ScreensTests
 		Game.Launch("GamePlay", ("Levels", level), ("completedLevels", level));
 		Seagull_Script.flying = Seagull_flying.waited = flags == "seagulls flew";
 		seagulltwopoints.hit = flags == "seagull hit";
-		pigeonidlescript.idle1 = flags == "pigeon idle";
+		pigeonidlescript.idle1 = flags.StartsWith("pigeon idle");
 		pigeonidlescript.idle2 = false;
 		attackScript.fire = flags == "eagle fire";
 		Game.TapSky();
 		Assert.Equal(count + "", Game.Labels()[1].Split(" / ")[1]);
 		GUI_Controller1.killed = count - 1;
-		Game.Run(4);
+		Game.Run(flags.EndsWith("late") ? 13 : 4);
 		Assert.False(Game.Shows("completedtext") || Game.Shows("failedtext"));
 		GUI_Controller1.killed = count;
-		Game.Run(3.5f);
+		// A win holds the countdown, so one made in the last 3 seconds never shows the failed screen.
+		for (int frame = 0; frame < 105; frame++)
+		{
+			Game.Frames(1);
+			Assert.False(end == "won" && Game.Shows("failedtext"));
+		}
 		Assert.Equal(end == "won", Game.Shows("completedtext"));
 		Assert.Equal(end == "lost", Game.Shows("failedtext"));
 		if (end != "won") return;
