@@ -107,7 +107,7 @@ public class Seagull_Script : MonoBehaviour {
 					}
 				}
 			}
-		} else {
+		} else if(!death) {
 			myTransform.animation.Play("idle1");
 		}
 	}

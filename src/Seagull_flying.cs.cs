@@ -160,10 +160,10 @@ public class Seagull_flying: MonoBehaviour {
 	}
 				}}		
 	
-		else
+		else if(!death)
 		{
-			// While GUI_Controller1.gamgui is true the bird only idles and no death or movement is
-			// processed.
+			// While GUI_Controller1.gamgui is true a living bird only idles and no death or movement
+			// is processed.
 			myTransform.animation.Play("idle1");
 	}
 	}

@@ -120,7 +120,7 @@ public class attackScript: MonoBehaviour {
 	}
 	}}		
 	
-		else
+		else if(!death)
 		{
 			myTransform.animation.Play("idleBranch1");
 	}

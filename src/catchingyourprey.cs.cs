@@ -142,7 +142,7 @@ public class catchingpray: MonoBehaviour {
 	
 	}}		
 	
-		else
+		else if(!death)
 		{
 			myTransform.animation.Play("idleBranch1");
 	}
@@ -150,8 +150,10 @@ public class catchingpray: MonoBehaviour {
 	
 		IEnumerator wait()
 	{
-		// The 2 second delay lets catchPrey play before the game-over flag is raised.
+		// The 2 second delay lets catchPrey play before the game-over flag is raised, unless the
+		// eagle has been shot meanwhile.
 		yield return new WaitForSeconds(2);
-		GUI_Controller1.gameover = true;
+		if(!death)
+			GUI_Controller1.gameover = true;
 	}
 }

@@ -26,6 +26,7 @@ public class duck_flyaway: MonoBehaviour {
 		bool death;
 	public GameObject blood; 
 	bool animstate = true;
+	bool flying;
 	
 	
 	void  Start () {
@@ -64,6 +65,12 @@ public class duck_flyaway: MonoBehaviour {
 
 		else if(GUI_Controller1.dir==true){
 			Debug.Log("Dick");
+		// The swim loop shares number, so the flight starts at its first leg.
+		if(!flying)
+		{
+			number = 1;
+			flying = true;
+		}
 		if(number ==1)
 		{
 
@@ -238,10 +245,10 @@ public class duck_flyaway: MonoBehaviour {
 	}
 			}		
 	
-		else
+		else if(!death)
 		{
 			
-			// While GUI_Controller1.gamgui is true the duck only idles, and no death or movement
+			// While GUI_Controller1.gamgui is true a living duck only idles, and no death or movement
 			// is processed.
 			myTransform.animation.Play("idle1");
 	}

@@ -34,7 +34,7 @@ public class duckaspreys : MonoBehaviour
     void Update()
     {
 
-        // While the menu flag is set, nothing moves and the duck only plays idle1.
+        // While the menu flag is set, nothing moves and a living duck only plays idle1.
         if (GUI_Controller1.gamgui == false)
         {
             if (death)
@@ -58,7 +58,7 @@ public class duckaspreys : MonoBehaviour
 
             if (!death)
             {
-                // The death flag is only set here and is applied on the next frame, because the
+                // A hit sets the death flag here, and it is applied on the next frame, because the
                 // death block above has already run this frame.
                 if (transformname == Hit_Body.name)
                 {
@@ -149,15 +149,16 @@ public class duckaspreys : MonoBehaviour
                     if (distance >= 3)
                     {
                         // eagledied is also static. When it is set, the duck plays its death
-                        // animation and drops by physics. This branch has no once-only guard, so
-                        // it repeats every frame while the duck is 3 or more units from
-                        // fdestination.
+                        // animation and drops by physics. Setting death with animstate cleared
+                        // makes this run once and counts no kill.
                         if (eagleattack.eagledied)
                         {
                             moveSpeed = 20.0f;
                             myTransform.animation.Play("groundedDeath");
                             GetComponent<BoxCollider>().enabled = false;
                             gameObject.AddComponent("Rigidbody");
+                            death = true;
+                            animstate = false;
                         }
                         else
                         {
@@ -191,7 +192,7 @@ public class duckaspreys : MonoBehaviour
                 }
             }
         }
-        else
+        else if (!death)
         {
             myTransform.animation.Play("idle1");
         }

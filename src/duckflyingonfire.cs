@@ -9,8 +9,8 @@ public class duckflyingonfire : MonoBehaviour
 {
 
     /// <summary>
-    /// number is shared by both routes. Starting the flight at number 3 skips its first two legs,
-    /// and landing leaves number at 3, so the swim loop resumes at target3.
+    /// number is shared by both routes. The flight sets it back to 1 as it starts; landing leaves
+    /// it at 3, so the swim loop resumes at target3.
     /// </summary>
     public Transform starttarget, starttarget2, starttarget3, target1, target2, target3, target4;
     public string transformname = string.Empty;
@@ -23,6 +23,7 @@ public class duckflyingonfire : MonoBehaviour
     public GameObject blood;
     private bool animstate = true;
     private bool death;
+    private bool flying;
 
     void Start()
     {
@@ -36,7 +37,7 @@ public class duckflyingonfire : MonoBehaviour
     void Update()
     {
 
-        // While the menu flag is set, nothing moves and the duck only plays idle1.
+        // While the menu flag is set, nothing moves and a living duck only plays idle1.
         if (GUI_Controller1.gamgui == false)
         {
             if (death)
@@ -68,6 +69,11 @@ public class duckflyingonfire : MonoBehaviour
                 {
                     // Flight legs run in the order 1, 2, 3, so each reached waypoint is followed
                     // in the same frame.
+                    if (!flying)
+                    {
+                        number = 1;
+                        flying = true;
+                    }
                     if (number == 1)
                     {
                         distance = (starttarget.position - transform.position).magnitude;
@@ -209,7 +215,7 @@ public class duckflyingonfire : MonoBehaviour
 
             }
         }
-        else
+        else if (!death)
         {
             myTransform.animation.Play("idle1");
         }

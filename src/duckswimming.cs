@@ -32,7 +32,7 @@ public class duckswimming : MonoBehaviour
     void Update()
     {
 
-        // While the menu flag is set, the duck only plays idle1.
+        // While the menu flag is set, a living duck only plays idle1.
         if (GUI_Controller1.gamgui == false)
         {
             if (death)
@@ -136,7 +136,7 @@ public class duckswimming : MonoBehaviour
                 }
             }
         }
-        else
+        else if (!death)
         {
             myTransform.animation.Play("idle1");
         }

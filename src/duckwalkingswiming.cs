@@ -32,7 +32,7 @@ public class duckwalkingswiming : MonoBehaviour
     void Update()
     {
 
-        // While the menu flag is set, the duck only plays idle1.
+        // While the menu flag is set, a living duck only plays idle1.
         if (GUI_Controller1.gamgui == false)
         {
             if (death)
@@ -139,7 +139,7 @@ public class duckwalkingswiming : MonoBehaviour
                 }
             }
         }
-        else
+        else if (!death)
         {
             myTransform.animation.Play("idle1");
         }

@@ -128,17 +128,18 @@ public class eagleattack : MonoBehaviour
 				}
 			}
 		}
-		else{
+		else if (!death){
 			myTransform.animation.Play("idleBranch1");		
 		}
     }
 	/// <summary>
-	/// The game ends 2 seconds after the catch unless something else intervenes first.
+	/// The game ends 2 seconds after the catch unless the eagle has been shot meanwhile.
 	/// </summary>
 	IEnumerator wait()
 	{
 		yield return new WaitForSeconds(2);
-		GUI_Controller1.gameover = true;
+		if (!death)
+			GUI_Controller1.gameover = true;
 	
 	}
 

@@ -54,8 +54,8 @@ public class idleDuck_Controller : MonoBehaviour {
 					}
 				}
 			}
-		}else{
-			// While GUI_Controller1.gamgui is true, it only idles.
+		}else if(!death){
+			// While GUI_Controller1.gamgui is true, it only idles if alive.
 			myTransform.animation.Play("idle1");
 		}
 		

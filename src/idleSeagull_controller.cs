@@ -41,7 +41,7 @@ public class idleSeagull_controller : MonoBehaviour {
 				animation.Play("idle3");
 				}
 			}
-		}else{
+		}else if(!death){
 			myTransform.animation.Play("idle1");
 		}			
 	}

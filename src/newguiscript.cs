@@ -194,11 +194,11 @@ public class newguiscript : MonoBehaviour
                 {
                    
 
-                    // level1 always records 2. The level2 scene serves stored levels 2 to 9 and
-                    // writes Levels + 1 only when completedLevels <= Levels, so replaying an
+                    // level1 records 2 and the level2 scene serves stored levels 2 to 9, each
+                    // writing Levels + 1 only when completedLevels <= Levels, so replaying an
                     // earlier level never lowers progress. Example: Levels 4, completedLevels 3
                     // stores 5; Levels 4, completedLevels 7 leaves 7.
-                    if (Application.loadedLevelName == "level1")
+                    if (Application.loadedLevelName == "level1" && PlayerPrefs.GetInt("completedLevels") <= 1)
                     {
                         PlayerPrefs.SetInt("completedLevels", 2);
 

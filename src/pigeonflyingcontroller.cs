@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Loops through target1, 2, 3 and 4, then back to 1, while GUI_Controller1.gamgui is false, and
-/// idles otherwise. The bird dies once its name equals Hit_Body.name.
+/// idles otherwise while alive. The bird dies once its name equals Hit_Body.name.
 /// </summary>
 public class pigeonflyingcontroller : MonoBehaviour {	
 	public string transformname = string.Empty;
@@ -108,8 +108,8 @@ public class pigeonflyingcontroller : MonoBehaviour {
 					}
 				}
 			}
-		} else {
-			// Plays while a hint or menu is up.
+		} else if (!death) {
+			// Plays on a living bird while a hint or menu is up.
 			animation.Play ("idle1");
 		}
 	}

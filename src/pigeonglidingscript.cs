@@ -103,8 +103,8 @@ public class pigeonglidingscript : MonoBehaviour {
 					}
 				}
 			}
-		} else {
-			// Plays while a hint or menu is up.
+		} else if (!death) {
+			// Plays on a living bird while a hint or menu is up.
 			myTransform.animation.Play ("idle1");
 		}
 	}

@@ -59,7 +59,7 @@ public class pigeonidlescript : MonoBehaviour {
 					animation.Play("idle3");
 				}
 						}
-				} else {
+				} else if (!death) {
 			myTransform.animation.Play ("idle1");
 		}
 

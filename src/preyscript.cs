@@ -39,8 +39,8 @@ public class preyscript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // While gamgui is true the whole update is skipped and only idle1 plays, so no movement,
-        // death or kill counting happens.
+        // While gamgui is true the whole update is skipped and a living duck only plays idle1, so
+        // no movement, death or kill counting happens.
         if (GUI_Controller1.gamgui == false)
         {
             
@@ -152,14 +152,16 @@ public class preyscript : MonoBehaviour
                     distance = (fdestination.position - transform.position).magnitude;
                     if (distance >= 3.0f)
                     {
-                        // Nothing in this branch sets animstate or counts a kill, and because it
-                        // runs every frame a Rigidbody is added on each frame.
+                        // Setting death with animstate cleared makes this run once and counts no
+                        // kill.
                         if (catchingpray.eagledied)
                         {
                             moveSpeed = 20.0f;
                             myTransform.GetComponent<Animation>().Play("groundedDeath");
                             GetComponent<BoxCollider>().enabled = false;
                             gameObject.AddComponent("Rigidbody");
+                            death = true;
+                            animstate = false;
 
                         }
                         else if (transform.name == "DUCK 2.9")
@@ -189,7 +191,7 @@ public class preyscript : MonoBehaviour
 
 
         }
-        else
+        else if (!death)
         {
             myTransform.GetComponent<Animation>().Play("idle1");
         }

@@ -104,7 +104,7 @@ public class seagulltwopoints : MonoBehaviour
             }
 
         }
-        else
+        else if (!death)
         {
             myTransform.GetComponent<Animation>().Play("idle1");
         }

@@ -3,8 +3,8 @@ using System.Collections;
 
 /// <summary>
 /// This duck flies along starttarget, starttarget2 and starttarget3 while GUI_Controller1.dir is
-/// true, and otherwise swims in a loop. Both modes share the number counter, so changing modes
-/// keeps the current step.
+/// true, and otherwise swims in a loop. Both modes share the number counter, so the flight sets it
+/// back to 1 as it starts.
 /// </summary>
 public class swimandfly : MonoBehaviour
 {
@@ -28,6 +28,7 @@ public class swimandfly : MonoBehaviour
     public GameObject blood;
     bool animstate = true;
 	bool death;
+	bool flying;
 	// Use this for initialization
     void Start()
 	{
@@ -64,6 +65,11 @@ public class swimandfly : MonoBehaviour
             {
                 // In flight mode, number goes 1 to 2 to 3 and stays at 3. Nothing in flight mode
                 // moves it past 3.
+                if (!flying)
+                {
+                    number = 1;
+                    flying = true;
+                }
                 if (number == 1)
                 {
                     distance = (starttarget.position - transform.position).magnitude;

@@ -91,6 +91,28 @@ public class BirdsTests
 		Assert.Equal("swim", Game.Clip(Game.Find("DUCK")));
 	}
 
+	[Theory]
+	[InlineData(typeof(duck_flyaway), 3)]
+	[InlineData(typeof(duck_flyaway), 4)]
+	[InlineData(typeof(duckflyingonfire), 4)]
+	[InlineData(typeof(swimandfly), 4)]
+	public void ADuckAlarmedLateInItsSwimLoopFliesFromItsFirstLeg(Type script, int leg)
+	{
+		MonoBehaviour duck = null;
+		Game.Play((camera, blood) => duck = Game.Add(Scenes.Body("DUCK", new Vector3(0, 0, 30)), script, camera, blood,
+			target => target.StartsWith("target") && target.Last() - '0' < leg ? new Vector3(0, 0, 30) : Far(target)));
+		GameObject body = Game.Find("DUCK");
+		Game.TapSky();
+		Game.Frames(10);
+		Assert.Equal(leg, Game.Get<float>(duck, "number"));
+		Game.TapSky();
+		Vector3 from = body.transform.position;
+		Game.Frames(10);
+		Assert.Equal(1, Game.Get<float>(duck, "number"));
+		Assert.Equal("fly", Game.Clip(body));
+		Assert.True((body.transform.position - from).magnitude > 0.1f);
+	}
+
 	[Fact]
 	public void TheDivingEagleEndsTheGameThreeSecondsAfterItReachesItsTarget()
 	{
@@ -108,9 +130,10 @@ public class BirdsTests
 	}
 
 	[Theory]
-	[InlineData(typeof(eagleattack), typeof(duckaspreys), 3)]
-	[InlineData(typeof(catchingpray), typeof(preyscript), 2)]
-	public void TheEagleCarriesItsPreyOffAndDroppingItEndsTheCarry(Type eagleScript, Type preyScript, int ducks)
+	[InlineData(typeof(eagleattack), typeof(duckaspreys), 3, true)]
+	[InlineData(typeof(catchingpray), typeof(preyscript), 2, true)]
+	[InlineData(typeof(catchingpray), typeof(preyscript), 2, false)]
+	public void TheEagleCarriesItsPreyOffUnlessShotAndEndsTheGame(Type eagleScript, Type preyScript, int ducks, bool shot)
 	{
 		MonoBehaviour eagle = null;
 		Game.Play((camera, blood) =>
@@ -140,16 +163,25 @@ public class BirdsTests
 		Assert.Equal("idle2", Game.Clip(duck));
 		Assert.True((duck.transform.position - from).magnitude > 1);
 
-		RaycastHit hit;
-		while (!Physics.Raycast(Camera.main.ScreenPointToRay(Camera.main.WorldToScreenPoint(eagle.transform.position)), out hit) || hit.transform != eagle.transform) Game.Frames(1);
-		Game.Shoot(eagle.gameObject);
-		Game.Frames(2);
-		Assert.True(flag("eagledied"));
-		Assert.Equal("groundedDeath", Game.Clip(duck));
-		Assert.False(duck.transform.GetComponent<BoxCollider>().enabled);
-
-		while (!Game.Shows("failedtext") && Time.time < 30) Game.Frames(1);
-		Assert.InRange(Time.time - caught, 1.95f, 2.1f);
+		if (shot)
+		{
+			RaycastHit hit;
+			while (!Physics.Raycast(Camera.main.ScreenPointToRay(Camera.main.WorldToScreenPoint(eagle.transform.position)), out hit) || hit.transform != eagle.transform) Game.Frames(1);
+			Game.Shoot(eagle.gameObject);
+			Game.Frames(2);
+			Assert.True(flag("eagledied"));
+			Assert.Equal("groundedDeath", Game.Clip(duck));
+			Assert.False(duck.transform.GetComponent<BoxCollider>().enabled);
+			// Shot within its two seconds, the eagle does not end the game.
+			Game.Run(caught + 3 - Time.time);
+			Assert.False(Game.Shows("failedtext"));
+			Game.Press("pause1");
+		}
+		else
+		{
+			while (!Game.Shows("failedtext") && Time.time < 30) Game.Frames(1);
+			Assert.InRange(Time.time - caught, 1.95f, 2.1f);
+		}
 		Game.Press("retrystyle");
 		Assert.False(flag("eaglebird") || flag("eagledied"));
 	}

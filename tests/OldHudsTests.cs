@@ -4,11 +4,11 @@ using Xunit;
 
 public class OldHudsTests
 {
-	static void Launch(Type hud)
+	static void Launch(Type hud, string scene = "GamePlay")
 	{
 		Host.Reset();
-		Host.RegisterScene("GamePlay", () => typeof(Scenes).GetMethod("Script").MakeGenericMethod(hud).Invoke(null, new object[] { new GameObject("GUI") }));
-		Application.LoadLevel("GamePlay");
+		Host.RegisterScene(scene, () => typeof(Scenes).GetMethod("Script").MakeGenericMethod(hud).Invoke(null, new object[] { new GameObject("GUI") }));
+		Application.LoadLevel(scene);
 		Game.Frames(1);
 	}
 
@@ -39,5 +39,19 @@ public class OldHudsTests
 		Assert.False(Game.Shows("failedtext"));
 		Game.Run(0.6f);
 		Assert.True(Game.Shows("failedtext"));
+	}
+
+	[Theory]
+	[InlineData(0, 2)]
+	[InlineData(5, 5)]
+	public void NewGuiScriptsLevelOneWinUnlocksLevelTwoAndKeepsLaterProgress(int completed, int stored)
+	{
+		Launch(typeof(newguiscript), "level1");
+		PlayerPrefs.SetInt("completedLevels", completed);
+		Game.Press("startstyle");
+		newguiscript.killed = newguiscript.animal;
+		Game.Run(3.5f);
+		Assert.True(Game.Shows("completedtext"));
+		Assert.Equal(stored, PlayerPrefs.GetInt("completedLevels"));
 	}
 }
