@@ -53,7 +53,7 @@ public class Seagull_flying: MonoBehaviour {
 				
 				
 				animation.Play("groundedDeath");
-				GameObject bloodObject =  (GameObject)Instantiate(blood ,player.transform.position, Quaternion.identity);
+				Instantiate(blood ,player.transform.position, Quaternion.identity);
 			GUI_Controller1.killed ++;
 			// The added Rigidbody lets the dead bird fall under gravity.
 			gameObject.AddComponent("Rigidbody");

@@ -45,7 +45,7 @@ public class attackScript: MonoBehaviour {
 		{
 				
 				animation.Play("deathFloor");
-			GameObject bloodObject =  (GameObject)Instantiate(blood ,player.transform.position, Quaternion.identity);
+			Instantiate(blood ,player.transform.position, Quaternion.identity);
 			// Disabling the collider stops the corpse from being hit again while it falls.
 			GetComponent<BoxCollider>().enabled =false;
 			gameObject.AddComponent("Rigidbody");

@@ -46,7 +46,7 @@ public class birdasprey : MonoBehaviour {
 				
 				
 				animation.Play("groundedDeath");
-			GameObject bloodObject =   (GameObject)Instantiate(blood ,player.transform.position, Quaternion.identity);
+			Instantiate(blood ,player.transform.position, Quaternion.identity);
 			GUI_Controller1.killed ++;
 			GetComponent<BoxCollider>().enabled =false;
 			gameObject.AddComponent("Rigidbody");

@@ -68,7 +68,7 @@ public class catchingpray: MonoBehaviour {
 				
 				
 				animation.Play("deathFloor");
-				GameObject bloodObject =   (GameObject)Instantiate(blood ,player.transform.position, Quaternion.identity);
+				Instantiate(blood ,player.transform.position, Quaternion.identity);
 			GetComponent<BoxCollider>().enabled =false;
 			gameObject.AddComponent("Rigidbody");
 			animstate = false;

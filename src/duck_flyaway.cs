@@ -45,7 +45,7 @@ public class duck_flyaway: MonoBehaviour {
 				
 				
 				animation.Play("groundedDeath");
-				GameObject bloodObject =  (GameObject)Instantiate(blood ,player.transform.position, Quaternion.identity);
+				Instantiate(blood ,player.transform.position, Quaternion.identity);
 			GUI_Controller1.killed ++;
 			gameObject.AddComponent("Rigidbody");
 			animstate = false;	
