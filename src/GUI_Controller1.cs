@@ -26,7 +26,7 @@ public class GUI_Controller1 : MonoBehaviour {
 	public static bool addstatus=true;
 
 	public static bool start=true;
-	private int a;
+	private int startTime;
 	private int timeCount;
 	public static int killed;
 	public static int animal=4;
@@ -135,14 +135,14 @@ handler = true;
 		// begins at the first tap rather than at scene load.
 		if(start==true)
 		{
-			a = (int)Time.time;
+			startTime = (int)Time.time;
 		}
 		else if(time)
 		{
-			// Remaining seconds equal the limit minus whole seconds since the tap, e.g. a=10,
-			// Time.time=22.4 gives 15-12=3. Time.time is scaled, so the count holds still while
-			// timeScale is 0.
-			timeCount = (int)Time.time - a;
+			// Remaining seconds equal the limit minus whole seconds since the tap, e.g.
+			// startTime=10, Time.time=22.4 gives 15-12=3. Time.time is scaled, so the count holds
+			// still while timeScale is 0.
+			timeCount = (int)Time.time - startTime;
 			timeCount = time_Limit - timeCount;
 		}
 		// Setting time to false freezes timeCount at a positive value, so a pending win cannot

@@ -20,7 +20,7 @@ public class newguiscript : MonoBehaviour
 	public int loadlevel;
 	public int savedlevel;
     public AudioClip button;
-    private int a;
+    private int startTime;
     private int timeCount;
     public static int killed;
     public GUIStyle empty;
@@ -88,18 +88,18 @@ public class newguiscript : MonoBehaviour
             StartCoroutine(waitcomplete());
         }
 
-        // While the hint is shown, a keeps tracking the current whole second, so the countdown
-        // starts from the moment the start button is pressed.
+        // While the hint is shown, startTime keeps tracking the current whole second, so the
+        // countdown starts from the moment the start button is pressed.
         if (start)
 		{
-			a = (int)Time.time;
+			startTime = (int)Time.time;
 		}
 		else if(time)
         {
-			// Example: time_Limit 15 and start pressed at Time.time 40.7 give a = 40; at 47.2 the
-			// display reads 15 - (47 - 40) = 8. Time.time stops while Time.timeScale is 0, so the
-			// pause menu also halts the countdown.
-			timeCount = (int)Time.time-a;
+			// Example: time_Limit 15 and start pressed at Time.time 40.7 give startTime = 40; at
+			// 47.2 the display reads 15 - (47 - 40) = 8. Time.time stops while Time.timeScale is
+			// 0, so the pause menu also halts the countdown.
+			timeCount = (int)Time.time-startTime;
 		    timeCount = time_Limit-timeCount;
         }
 	    // timeCount is refreshed above in the same frame before this test, so the default of 0
@@ -131,8 +131,8 @@ public class newguiscript : MonoBehaviour
 			GUI.Label(new Rect(originalWidth/2-275,originalHeight/2,700,100),headhint,textstyle);
             if (GUI.Button(new Rect(originalWidth / 2 - 150, originalHeight / 2 + 110, 300, 100), string.Empty, startstyle))
             {
-                // Clearing start also stops Update from moving a, which fixes the countdown's
-                // origin.
+                // Clearing start also stops Update from moving startTime, which fixes the
+                // countdown's origin.
                 start = false;
 				// gamgui is true while a hint or menu covers the game and false during play.
 				gamgui=false;
