@@ -26,10 +26,7 @@ public class pigeonflyonfire : MonoBehaviour {
 	void Start () {
 	
 		number = 1;
-		#region
-
-	  animstate = true;
-		#endregion
+		animstate = true;
 		death = false;
 		transformname = transform.name;
 	}
