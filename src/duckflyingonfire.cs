@@ -8,12 +8,12 @@ using System.Collections;
 public class duckflyingonfire : MonoBehaviour
 {
 
+    public Transform starttarget, starttarget2, starttarget3, target1, target2, target3, target4;
+    public string transformname = string.Empty;
     /// <summary>
     /// number is shared by both routes. The flight sets it back to 1 as it starts; landing leaves
     /// it at 3, so the swim loop resumes at target3.
     /// </summary>
-    public Transform starttarget, starttarget2, starttarget3, target1, target2, target3, target4;
-    public string transformname = string.Empty;
     public float number = 1;
     public Transform myTransform;
     public float moveSpeed = 3, rotationSpeed = 3, waitfire = 2;
@@ -83,8 +83,8 @@ public class duckflyingonfire : MonoBehaviour
                             // Once the duck has flown, it also swims at 20.
                             moveSpeed = 20;
                             myTransform.animation.Play("fly");
-                            Vector3 targetDir3 = starttarget.position - transform.position;
-                            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(targetDir3), rotationSpeed * Time.deltaTime);
+                            Vector3 startDir = starttarget.position - transform.position;
+                            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(startDir), rotationSpeed * Time.deltaTime);
                             transform.position += transform.forward * moveSpeed * Time.deltaTime;
                         }
                         else
@@ -100,8 +100,8 @@ public class duckflyingonfire : MonoBehaviour
                         {
                             moveSpeed = 20;
                             myTransform.animation.Play("fly");
-                            Vector3 targetDir3 = starttarget2.position - transform.position;
-                            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(targetDir3), rotationSpeed * Time.deltaTime);
+                            Vector3 startDir2 = starttarget2.position - transform.position;
+                            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(startDir2), rotationSpeed * Time.deltaTime);
                             transform.position += transform.forward * moveSpeed * Time.deltaTime;
                         }
                         else
@@ -120,15 +120,15 @@ public class duckflyingonfire : MonoBehaviour
                         {
                             moveSpeed = 20;
                             myTransform.animation.Play("fly");
-                            Vector3 targetDir3 = starttarget3.position - transform.position;
-                            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(targetDir3), rotationSpeed * Time.deltaTime);
+                            Vector3 startDir3 = starttarget3.position - transform.position;
+                            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(startDir3), rotationSpeed * Time.deltaTime);
                             transform.position += transform.forward * moveSpeed * Time.deltaTime;
                         }
                         else if (distance < 20 && distance >= 3)
                         {
                             myTransform.animation.Play("glide");
-                            Vector3 targetDir3 = starttarget3.position - transform.position;
-                            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(targetDir3), rotationSpeed * Time.deltaTime);
+                            Vector3 startDir3 = starttarget3.position - transform.position;
+                            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(startDir3), rotationSpeed * Time.deltaTime);
                             transform.position += transform.forward * moveSpeed * Time.deltaTime;
                         }
                         else if (distance < 3)

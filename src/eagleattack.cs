@@ -95,8 +95,8 @@ public class eagleattack : MonoBehaviour
 						distance = (starttarget [rand].position - transform.position).magnitude;
 								if (distance >= 1.5f) {
 									myTransform.animation.Play ("flyNormal");
-									Vector3 targetDir2 = starttarget [rand].position - transform.position;
-									transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (targetDir2), rotationSpeed * Time.deltaTime);
+									Vector3 preyDir = starttarget [rand].position - transform.position;
+									transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (preyDir), rotationSpeed * Time.deltaTime);
 									transform.position += transform.forward * moveSpeed * Time.deltaTime;
 								} else {
 										if (birdcatch == false) {
